@@ -20,6 +20,14 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
     }
 
     /// <summary>
+    /// The service's type id, under which the package promotes the service and callers ask for it.
+    /// </summary>
+    [Guid("2270536E-2B4E-4F6A-9C7C-C774B997B8E5")]
+    public interface SID_DefinitionsHighlightService
+    {
+    }
+
+    /// <summary>
     /// Defines the service type as a managed type and implements the service interface.
     /// </summary>
     public class DefinitionsHighlightService : IDefinitionsHighlightService

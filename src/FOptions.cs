@@ -255,7 +255,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer {
                 string ok1 = _regKeyOptions.GetValue("ClassNameTypeface", "").ToString();
                 // The custom-typeface box is ticked only when a typeface name is actually stored.
                 // An empty name leaves the font combo disabled.
-                chkClassUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("ClassNameUserTypeFace", 0))) && ok1.Length > 0;
+                chkClassUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("ClassNameUserTypeface", 0))) && ok1.Length > 0;
                 cmbClassFonts.Text = ok1;
                 cmbClassFonts.Enabled = chkClassUserTypeface.Checked;
 
@@ -288,9 +288,9 @@ namespace SyvoRix.VS10X.EditorViewEnhancer {
                 cmbMethodSize.Enabled = chkMethodUserSize.Checked;
 
                 string ok2 = _regKeyOptions.GetValue("MethodNameTypeface", "").ToString();
-                // Windows registry value names are case-insensitive, so "UserTypeFace" here reads
-                // the value written as "UserTypeface".
-                chkMethodUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("MethodNameUserTypeFace", 0))) && ok2.Length > 0;
+                // Read under the name _WriteSettings writes, "UserTypeface": value names are
+                // case-sensitive on some registries.
+                chkMethodUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("MethodNameUserTypeface", 0))) && ok2.Length > 0;
                 cmbMethodFonts.Text = ok2;
                 cmbMethodFonts.Enabled = chkMethodUserTypeface.Checked;
 

@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Threading;
+using Thread = System.Threading.Thread;
+using ThreadState = System.Threading.ThreadState;
 
 namespace SyvoRix.VS10X.EditorViewEnhancer
 {
@@ -349,6 +351,25 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                 });
 
                 _threadParse.Start();
+            }
+            catch (Exception ex)
+            {
+                Xout.LogExc(ex);
+            }
+        }
+
+        /// <summary>
+        /// Attaches the code model event handlers, which restart the debounced re-parse.
+        /// </summary>
+        private void _ConnectFcmEvents()
+        {
+            try
+            {
+                var events2 = (Events2)_dte2.Events;
+                _codeModelEvents = events2.get_CodeModelEvents(null);
+                _codeModelEvents.ElementAdded += _codeModelEvents_ElementAdded;
+                _codeModelEvents.ElementChanged += _codeModelEvents_ElementChanged;
+                _codeModelEvents.ElementDeleted += _codeModelEvents_ElementDeleted;
             }
             catch (Exception ex)
             {
