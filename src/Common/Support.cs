@@ -22,7 +22,7 @@ namespace SyvoRix.VS10X.Common
         /// </summary>
         public static ProjectItem ProjectItemByFilePath(string filePath, DTE2 dte2)
         {
-            if (string.IsNullOrEmpty(filePath) || dte2 == null || dte2.Solution == null)
+            if (string.IsNullOrEmpty(filePath) || dte2 == null)
                 return null;
 
             try
