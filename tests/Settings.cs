@@ -49,7 +49,8 @@ namespace Tests
 
         /// <summary>
         /// Calls show, which opens a modal dialog, and hands the dialog to act once it is open;
-        /// act must close it. A dialog still open after 10 s is closed and the test fails.
+        /// act must close it. If the dialog has not opened within 10 s, every open form is closed and
+        /// the test fails.
         /// </summary>
         protected static void Drive<T>(Action show, Action<T> act) where T : Form
         {
