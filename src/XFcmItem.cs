@@ -12,11 +12,6 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
         public XFcmItemKind Kind { get; private set; }
 
         /// <summary>
-        /// The list that holds this item: the file's root items or the children of its parent.
-        /// </summary>
-        public List<XFcmItem> ParentItems { get; private set; }
-
-        /// <summary>
         /// Filled by XFcm with the element's children.
         /// </summary>
         public List<XFcmItem> Items { get; private set; }
@@ -37,7 +32,6 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
         {
             Name = name;
             Kind = kind;
-            ParentItems = parentItems;
             Items = new List<XFcmItem>();
         }
     }
