@@ -811,20 +811,21 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                     return null;
                 }
 
-                // The enabled option is checked only on the call that first sets _optionsService.
+                // The options service is made on the first call and kept; the enabled option is
+                // checked on every call.
                 if (_optionsService == null)
                 {
                     var dteAdapter = new DteAdapter(buffer);
                     if (dteAdapter != null)
                     {
                         _optionsService = dteAdapter.OptionsService;
-                        if (_optionsService != null)
-                        {
-                            if (!_optionsService.ClassNameHighlightEnabled)
-                            {
-                                return null;
-                            }
-                        }
+                    }
+                }
+                if (_optionsService != null)
+                {
+                    if (!_optionsService.ClassNameHighlightEnabled)
+                    {
+                        return null;
                     }
                 }
 

@@ -44,41 +44,49 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                     mcs.AddCommand(initCommand);
                 }
 
-                // Remove VS10x menu if it already exists in menu bar :)
-                DTE appObject = GetService(typeof(DTE)) as DTE;
-                DTE2 applicationObject = appObject as DTE2;
-                CommandBars olecommandBars = applicationObject.CommandBars as CommandBars;
-                CommandBar menuBarCommandBar = olecommandBars.ActiveMenuBar;
-
-                List<CommandBarControl> cbccToDelete = new List<CommandBarControl>();
-                bool isActivePkg = false;
-
-                // Every top-level "VS10x" menu is tagged on this pass, so a later pass can tell
-                // that the duplicates were already handled.
-                foreach (CommandBarControl commandBarControl in menuBarCommandBar.Controls)
+                // A failed menu cleanup is only logged, so the service below is still registered.
+                try
                 {
-                    if (commandBarControl.Caption.Equals("VS10x"))
-                    {
-                        // A tag left by an earlier pass means the menu bar was already cleaned, so
-                        // this pass deletes nothing.
-                        if (commandBarControl.Tag == "processed")
-                        {
-                            isActivePkg = true;
-                            break;
-                        }
+                    // Remove VS10x menu if it already exists in menu bar :)
+                    DTE appObject = GetService(typeof(DTE)) as DTE;
+                    DTE2 applicationObject = appObject as DTE2;
+                    CommandBars olecommandBars = applicationObject.CommandBars as CommandBars;
+                    CommandBar menuBarCommandBar = olecommandBars.ActiveMenuBar;
 
-                        commandBarControl.Tag = "processed";
-                        cbccToDelete.Add(commandBarControl);
+                    List<CommandBarControl> cbccToDelete = new List<CommandBarControl>();
+                    bool isActivePkg = false;
+
+                    // Every top-level "VS10x" menu is tagged on this pass, so a later pass can tell
+                    // that the duplicates were already handled.
+                    foreach (CommandBarControl commandBarControl in menuBarCommandBar.Controls)
+                    {
+                        if (commandBarControl.Caption.Equals("VS10x"))
+                        {
+                            // A tag left by an earlier pass means the menu bar was already cleaned, so
+                            // this pass deletes nothing.
+                            if (commandBarControl.Tag == "processed")
+                            {
+                                isActivePkg = true;
+                                break;
+                            }
+
+                            commandBarControl.Tag = "processed";
+                            cbccToDelete.Add(commandBarControl);
+                        }
+                    }
+                    if (!isActivePkg)
+                    {
+                        // The loop starts at 1 to keep the first copy. With three copies, indexes 1
+                        // and 2 are deleted.
+                        for (int i = 1; i < cbccToDelete.Count; i++)
+                        {
+                            cbccToDelete[i].Delete(Type.Missing);
+                        }
                     }
                 }
-                if (!isActivePkg)
+                catch (Exception ex)
                 {
-                    // The loop starts at 1 to keep the first copy. With three copies, indexes 1
-                    // and 2 are deleted.
-                    for (int i = 1; i < cbccToDelete.Count; i++)
-                    {
-                        cbccToDelete[i].Delete(Type.Missing);
-                    }
+                    Xout.LogExc(ex);
                 }
 
                 // Init DefinitionsHighlightService 

@@ -256,10 +256,12 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
 
                 try
                 {
-                    // An open C# batch returns without restarting, so polling stops until a later
-                    // change restarts the delay timer.
+                    // An open C# batch is not ready yet, so polling goes on until it closes.
                     if (Language != XFcmLanguage.VBasic && _fcm2.IsBatchOpen)
+                    {
+                        Support.RestartTimer(_timerParseLoopIfError);
                         return;
+                    }
 
                     if (_fcm2.ParseStatus != vsCMParseStatus.vsCMParseStatusComplete)
                     {
@@ -329,7 +331,9 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
             try
             {
                 // Lists are cleared before the new thread fills them, so readers see them empty or
-                // partly filled until ParseComplete fires.
+                // partly filled until ParseComplete fires; Parse re-raises it only once this parse
+                // is complete.
+                _parseComplete = false;
                 Items.Clear();
                 ItemsFlat.Clear();
 
