@@ -478,7 +478,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
         #region Private Members
 
         private DefinitionSpansFactory _definitionsSpansFactory;
-        private OsakaClassification _classif;
+        private DefinitionClassification _classif;
 
         #endregion
 
@@ -489,7 +489,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
             IClassificationTypeRegistryService classificationRegistry,
             ITextSearchService textSearchService,
             ITextDocumentFactoryService textDocumentFactoryService,
-            OsakaClassification classif
+            DefinitionClassification classif
             )
         {
             _classif = classif;
@@ -648,7 +648,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
             {
                 if (spans != null && spans.Count > 0)
                 {
-                    if (_classif == OsakaClassification.ClassDef)
+                    if (_classif == DefinitionClassification.ClassDef)
                     {
                         if (_definitionsSpansFactory.NsscClassDefNames.Count > 0)
                         {
@@ -692,7 +692,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                         }
                     }
 
-                    if (_classif == OsakaClassification.MethodDef)
+                    if (_classif == DefinitionClassification.MethodDef)
                     {
                         if (_definitionsSpansFactory.NsscMethodDefNames.Count > 0)
                         {
@@ -771,7 +771,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
         public ITagger<T> CreateCustomTagger<T>(
             ITextView textView, ITextBuffer buffer, IClassificationTypeRegistryService classificationRegistry,
             ITextSearchService textSearchService, ITextDocumentFactoryService textDocumentFactoryService,
-            OsakaClassification classif
+            DefinitionClassification classif
             ) where T : ITag
         {
             try
@@ -920,7 +920,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                 return (
                     _myClassifierProviderHelper.CreateCustomTagger<T>(textView, buffer, _classificationRegistry,
                                                _textSearchService, _textDocumentFactoryService,
-                                               OsakaClassification.ClassDef)
+                                               DefinitionClassification.ClassDef)
                     );
             }
             catch (Exception ex)
@@ -1000,7 +1000,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                 return (
                     _myClassifierProviderHelper.CreateCustomTagger<T>(textView, buffer, _classificationRegistry,
                                                _textSearchService, _textDocumentFactoryService,
-                                               OsakaClassification.MethodDef)
+                                               DefinitionClassification.MethodDef)
                     );
             }
             catch (Exception ex)

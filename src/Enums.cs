@@ -1,6 +1,6 @@
 namespace SyvoRix.VS10X.EditorViewEnhancer
 {
-    public enum OsakaClassification
+    public enum DefinitionClassification
     {
         ClassDef,
         MethodDef
