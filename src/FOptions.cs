@@ -252,11 +252,11 @@ namespace SyvoRix.VS10X.EditorViewEnhancer {
                 cmbClassSize.Text = _regKeyOptions.GetValue("ClassNameSize", 15).ToString();
                 cmbClassSize.Enabled = chkClassUserSize.Checked;
 
-                string ok1 = _regKeyOptions.GetValue("ClassNameTypeface", "").ToString();
+                string classTypeface = _regKeyOptions.GetValue("ClassNameTypeface", "").ToString();
                 // The custom-typeface box is ticked only when a typeface name is actually stored.
                 // An empty name leaves the font combo disabled.
-                chkClassUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("ClassNameUserTypeface", 0))) && ok1.Length > 0;
-                cmbClassFonts.Text = ok1;
+                chkClassUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("ClassNameUserTypeface", 0))) && classTypeface.Length > 0;
+                cmbClassFonts.Text = classTypeface;
                 cmbClassFonts.Enabled = chkClassUserTypeface.Checked;
 
                 chkMethodImg.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("MethodImg", 1)));
@@ -287,11 +287,11 @@ namespace SyvoRix.VS10X.EditorViewEnhancer {
                 cmbMethodSize.Text = _regKeyOptions.GetValue("MethodNameSize", 15).ToString();
                 cmbMethodSize.Enabled = chkMethodUserSize.Checked;
 
-                string ok2 = _regKeyOptions.GetValue("MethodNameTypeface", "").ToString();
+                string methodTypeface = _regKeyOptions.GetValue("MethodNameTypeface", "").ToString();
                 // Read under the name _WriteSettings writes, "UserTypeface": value names are
                 // case-sensitive on some registries.
-                chkMethodUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("MethodNameUserTypeface", 0))) && ok2.Length > 0;
-                cmbMethodFonts.Text = ok2;
+                chkMethodUserTypeface.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("MethodNameUserTypeface", 0))) && methodTypeface.Length > 0;
+                cmbMethodFonts.Text = methodTypeface;
                 cmbMethodFonts.Enabled = chkMethodUserTypeface.Checked;
 
                 chkSkipSingleLineProps.Checked = Convert.ToBoolean(Convert.ToInt16(_regKeyOptions.GetValue("SkipSingleLineProperties", 1)));

@@ -115,10 +115,10 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
         /// </summary>
         private void MenuCommandCallback(object caller, EventArgs args)
         {
-            IDefinitionsHighlightService cecService = GetService(typeof(SID_DefinitionsHighlightService)) as IDefinitionsHighlightService;
-            if (cecService != null)
+            IDefinitionsHighlightService definitionsHighlightService = GetService(typeof(SID_DefinitionsHighlightService)) as IDefinitionsHighlightService;
+            if (definitionsHighlightService != null)
             {
-                cecService.ShowCustomize();
+                definitionsHighlightService.ShowCustomize();
             }
         }
     }
