@@ -667,10 +667,8 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                             }
                             if (nsscClsDfTagSpans != null)
                             {
-                                foreach (var tagsSpan in nsscClsDfTagSpans)
+                                foreach (var span in nsscClsDfTagSpans)
                                 {
-                                    var span = tagsSpan;
-
                                     TagSpan<ClassificationTag> tagSpan = null;
                                     // A span that fails to wrap is skipped, and the remaining
                                     // spans are still yielded.
@@ -710,10 +708,8 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                             }
                             if (nsscMthdDfTagSpans != null)
                             {
-                                foreach (var tagsSpan in nsscMthdDfTagSpans)
+                                foreach (var span in nsscMthdDfTagSpans)
                                 {
-                                    var span = tagsSpan;
-
                                     TagSpan<ClassificationTag> tagSpan = null;
                                     try
                                     {

@@ -504,14 +504,6 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                             {
                                 if (attr.Value.Contains('"'))
                                 {
-                                    var fileName = string.Empty;
-                                    try
-                                    {
-                                        fileName = ce.ProjectItem.Name;
-                                    }
-                                    catch
-                                    {
-                                    }
                                     _attributeWithStringValueProblem = true;
                                     break;
                                 }
@@ -888,8 +880,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                                 findData.SearchString = anchor2;
                                 findData.FindOptions = FindOptions.SearchReverse;
 
-                                var resultByAnchor2 = default(SnapshotSpan?);
-                                resultByAnchor2 = _textSearchService.FindNext(resultByAnchor.Value.Start.Position, false, findData);
+                                var resultByAnchor2 = _textSearchService.FindNext(resultByAnchor.Value.Start.Position, false, findData);
                                 if (resultByAnchor2 != null)
                                 {
                                     var rs2Start = resultByAnchor2.Value.Start.Position;
@@ -902,8 +893,6 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
 
                     if (resultByAnchor != null)
                     {
-                        var anchorStart = resultByAnchor.Value.Start.Position;
-
                         caretPoint = resultByAnchor.Value.Start.Position;
 
                         #region Redirect if name in-between anchor1 and caret point (usually inheritance)
@@ -996,12 +985,11 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                     var startIndex = startSnapshotLine.Start.Position + startPoint.LineCharOffset - 1;
                     // Uses the full end line rather than the end column, so the closing line is
                     // always included.
-                    var endIndexTemp = endSnapshotLine.Start.Position + endSnapshotLine.Length;
-                    var length = endIndexTemp - startIndex;
+                    var endIndex = endSnapshotLine.Start.Position + endSnapshotLine.Length;
+                    var length = endIndex - startIndex;
                     if (length > 0)
                     {
-                        var trackingSpan = _textView.TextBuffer.CurrentSnapshot.CreateTrackingSpan(new Span(startIndex, endIndexTemp - startIndex), SpanTrackingMode.EdgeExclusive);
-                        return trackingSpan;
+                        return _textView.TextBuffer.CurrentSnapshot.CreateTrackingSpan(new Span(startIndex, length), SpanTrackingMode.EdgeExclusive);
                     }
 
                     return null;
