@@ -2,6 +2,7 @@
 #pragma warning disable IDE1006 // Naming Styles
 using System.Runtime.InteropServices;
 using Microsoft.VisualStudio.Shell;
+using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.CommandBars;
 using System;
 using System.ComponentModel.Design;
@@ -15,7 +16,7 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
 {
     [InstalledProductRegistration("VS10x Editor View Enhancer Package", "VS10x Editor View Enhancer Package", "1.2")]
     [Guid(Guids.guidEvePkgString)]
-    [ProvideAutoLoad("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}")]
+    [ProvideAutoLoad(UIContextGuids80.SolutionExists)]
     [PackageRegistration(UseManagedResourcesOnly = true)]
     [ProvideMenuResource(1000, 1)]
     [ProvideService(typeof(SID_DefinitionsHighlightService), ServiceName = "VS10x Editor View Enhancer Controller Service")]

@@ -18,13 +18,6 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
     {
         #region Privates
 
-        /// <summary>
-        /// GUIDs compared against CodeElement.Language to choose the text anchor used when locating
-        /// a member's name in _GetNameSpan.
-        /// </summary>
-        private const string LanguageCs = "{B5E9BD34-6D3E-4B5D-925E-8A43B79820B4}";
-        private const string LanguageVb = "{B5E9BD33-6D3E-4B5D-925E-8A43B79820B4}";
-
         private FileCodeModel2 _fcm2;
         private DTE2 _dte2;
         private IWpfTextView _textView;
@@ -823,11 +816,11 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                         case vsCMElement.vsCMElementProperty:
                             switch (codeElement.Language)
                             {
-                                case LanguageCs:
+                                case CodeModelLanguageConstants.vsCMLanguageCSharp:
                                     anchor1 = "{";
                                     break;
 
-                                case LanguageVb:
+                                case CodeModelLanguageConstants.vsCMLanguageVB:
                                     anchor1 = " As ";
                                     break;
                             }
@@ -836,10 +829,10 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                         case vsCMElement.vsCMElementEvent:
                             switch (codeElement.Language)
                             {
-                                case LanguageVb:
+                                case CodeModelLanguageConstants.vsCMLanguageVB:
                                     break;
 
-                                case LanguageCs:
+                                case CodeModelLanguageConstants.vsCMLanguageCSharp:
                                     anchor1 = "{";
                                     break;
                             }
@@ -848,12 +841,12 @@ namespace SyvoRix.VS10X.EditorViewEnhancer
                         default:
                             switch (codeElement.Language)
                             {
-                                case LanguageCs:
+                                case CodeModelLanguageConstants.vsCMLanguageCSharp:
                                     anchor1 = "{";
                                     anchor2 = " : ";
                                     break;
 
-                                case LanguageVb:
+                                case CodeModelLanguageConstants.vsCMLanguageVB:
                                     break;
                             }
                             break;
